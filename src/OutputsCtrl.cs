@@ -33,6 +33,10 @@ namespace Valmebex.Logger.PrimeMag.UI
             this.Text = resourceManager.GetString("srOutputs");
 
             m_PP2Logger = a_PP2Logger;
+            // Binding a combo selects its first item and stores it, so the logger's own functions
+            // are read first.
+            Outputs output1 = m_PP2Logger.Properties.Output1;
+            Outputs output2 = m_PP2Logger.Properties.Output2;
 
             // Each combo is bound to the result of its own call. If both were bound to one list
             // instance, they would share a position in the BindingContext and move together.
@@ -40,12 +44,12 @@ namespace Valmebex.Logger.PrimeMag.UI
             cmbOutput1.DisplayMember = "Description";
             cmbOutput1.ValueMember = "Funct";
             // ValueMember must be set before this line, so the selection can be matched by Funct.
-            cmbOutput1.SelectedValue = m_PP2Logger.Properties.Output1.Funct;
+            cmbOutput1.SelectedValue = output1.Funct;
 
             cmbOutput2.DataSource = Outputs.GetOutputs();
             cmbOutput2.DisplayMember = "Description";
             cmbOutput2.ValueMember = "Funct";
-            cmbOutput2.SelectedValue = m_PP2Logger.Properties.Output2.Funct;
+            cmbOutput2.SelectedValue = output2.Funct;
 
         }
 

@@ -116,6 +116,8 @@ namespace Valmebex.Logger.PrimeMag.UI
                 // to four places. For example, 0.123456 is shown as "0.1235" and stored as 0.1235.
                 txtInsertionFactor.Text = m_PP2Logger.Properties.InsertionFactor.ToString("F4");
                 txtProfilingFactor.Text = m_PP2Logger.Properties.ProfileFactor.ToString("F4");
+                // CheckedChanged does not run when the box already matches, so the boxes are set here.
+                UpdateValues();
             }
         }
 
