@@ -19,6 +19,8 @@ namespace Valmebex.Logger.PrimeProbe2
         private double m_InsertionFactor;
 
         public Limit limitProfilingFactor = new Limit(0.5, 1.5);
+        // The insertion factor is the share of the pipe's section left free, so at most 1.
+        public Limit limitInsertionFactor = new Limit(0.0, 1.0);
 
         public event Action<int> PipeDiameterChanged;
         public event Action<SensorInsertion> SensorInsertionChanged;

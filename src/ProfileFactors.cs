@@ -72,7 +72,7 @@ namespace Valmebex.Logger.PrimeMag.UI
                 // res goes by ref to both calls, so a failure in either reaches the result. The
                 // second check runs even if the first fails.
                 errMeasure.SetError(txtProfilingFactor, m_PP2Logger.Properties.limitProfilingFactor.CheckLimit(txtProfilingFactor.Text, ref res));
-                errMeasure.SetError(txtInsertionFactor, m_PP2Logger.Properties.limitProfilingFactor.CheckLimit(txtInsertionFactor.Text, ref res));
+                errMeasure.SetError(txtInsertionFactor, m_PP2Logger.Properties.limitInsertionFactor.CheckLimit(txtInsertionFactor.Text, ref res));
             }
 
             return res;

@@ -92,6 +92,7 @@ namespace Valmebex.Logger.PrimeMag.UI.Tests
             Control txtProfilingFactor = panel.Controls["txtProfilingFactor"];
             ((CheckBox)panel.Controls["chkAutomatic"]).Checked = false;
 
+            panel.Controls["txtInsertionFactor"].Text = "0.45";
             Assert.True(panel.CheckLimits());
             txtProfilingFactor.Text = "2";
             Assert.False(panel.CheckLimits());
