@@ -134,13 +134,13 @@ namespace Valmebex.Logger.PrimeMag.UI
             UpdateValues();
         }
 
-        private void textBox1_KeyPress(object sender, KeyPressEventArgs e)
+        private void txtInsertionFactor_KeyPress(object sender, KeyPressEventArgs e)
         {
             // Handled set to true drops the typed character.
             e.Handled = PWKeyPress.Validate(txtInsertionFactor, e.KeyChar);
         }
 
-        private void textBox1_TextChanged(object sender, EventArgs e)
+        private void txtInsertionFactor_TextChanged(object sender, EventArgs e)
         {
             double val = 0.0;
             // Partial input such as "" or "-" does not parse and leaves the property unchanged.
@@ -303,8 +303,8 @@ namespace Valmebex.Logger.PrimeMag.UI
             this.errMeasure.SetIconPadding(this.txtInsertionFactor, ((int)(resources.GetObject("txtInsertionFactor.IconPadding"))));
             this.infoProvider.SetIconPadding(this.txtInsertionFactor, ((int)(resources.GetObject("txtInsertionFactor.IconPadding1"))));
             this.txtInsertionFactor.Name = "txtInsertionFactor";
-            this.txtInsertionFactor.TextChanged += new System.EventHandler(this.textBox1_TextChanged);
-            this.txtInsertionFactor.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.textBox1_KeyPress);
+            this.txtInsertionFactor.TextChanged += new System.EventHandler(this.txtInsertionFactor_TextChanged);
+            this.txtInsertionFactor.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.txtInsertionFactor_KeyPress);
             // 
             // txtProfilingFactor
             // 
